@@ -72,6 +72,10 @@ namespace Cobweb.GeneralInstaller.Assistant
             wReq.ContentType = _contentType;
             wReq.CookieContainer = _cc;
             wReq.AllowAutoRedirect = AllowAutoRedirect;
+            if (_proxy != null)
+                wReq.Proxy = _proxy;
+            if (_delayTime > 0)
+                Thread.Sleep(_delayTime);
             foreach (KeyValuePair<string, string> requestHeader in requestHeaders)
             {
                 // Keys must not be headers that HttpWebRequest exposes as properties, such as
@@ -338,6 +342,8 @@ namespace Cobweb.GeneralInstaller.Assistant
         public string Get(string url, string referer, out string responseUrl)
         {
             responseUrl = "";
+            string lastError = "";
+            for (int i = 0; i < _tryTimes; i++)
             try
             {
 
@@ -365,11 +371,12 @@ namespace Cobweb.GeneralInstaller.Assistant
             }
             catch (Exception e)
             {
-                // On any exception, the exception message is returned in place of the body, so
-                // callers cannot tell it from page text by type.
-                return e.Message;
+                // When every try fails, the last exception message is returned in place of the
+                // body, so callers cannot tell it from page text by type.
+                lastError = e.Message;
 
             }
+            return lastError;
         }
         /// <summary>
         /// 使用POST方式提交数据（自动设置来源页为访问过的前一个页面）
@@ -408,6 +415,8 @@ namespace Cobweb.GeneralInstaller.Assistant
         public string Post(string url, string content, string referer, out string resonseUrl)
         {
             resonseUrl = string.Empty;
+            string lastError = "";
+            for (int i = 0; i < _tryTimes; i++)
             try
             {
 
@@ -443,10 +452,11 @@ namespace Cobweb.GeneralInstaller.Assistant
             }
             catch (Exception e)
             {
-                // As in Get, a failure returns the exception message as the result instead of
-                // throwing.
-                return e.Message;
+                // As in Get, when every try fails the last exception message is returned as the
+                // result instead of throwing.
+                lastError = e.Message;
             }
+            return lastError;
         }
 
         private void SaveToFile(byte[] buffer, int count, string fileName)
