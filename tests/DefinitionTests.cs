@@ -8,8 +8,7 @@ namespace Cobweb.GeneralInstaller.Tests
         [Fact]
         public void SavedDefinitionsReadBack()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
+            string folder = ZipHelperTests.NewFolder();
             InstallDefinition installDefinition = new InstallDefinition();
             installDefinition.InstallName = "Demo";
             installDefinition.ApplicationDefinitionUrl = "http://127.0.0.1/demo.xml";

@@ -8,13 +8,6 @@ namespace Cobweb.GeneralInstaller.Tests
 {
     public class InstallManagerTests
     {
-        private static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
         private static List<string> Record(InstallManager manager)
         {
             List<string> events = new List<string>();
@@ -40,9 +33,9 @@ namespace Cobweb.GeneralInstaller.Tests
         [Fact]
         public void InstallsThePackageThenFindsNoNewVersion()
         {
-            string source = NewFolder();
+            string source = ZipHelperTests.NewFolder();
             File.WriteAllText(Path.Combine(source, "demo.txt"), "demo");
-            string package = Path.Combine(NewFolder(), "demo.zip");
+            string package = Path.Combine(ZipHelperTests.NewFolder(), "demo.zip");
             Assert.True(ZipHelper.ZipFile(source, package));
             using (TestServer server = new TestServer(delegate (System.Net.HttpListenerContext context)
             {
@@ -55,7 +48,7 @@ namespace Cobweb.GeneralInstaller.Tests
                 TestServer.Reply(context, 200, body);
             }))
             {
-                string installPath = Path.Combine(NewFolder(), "Demo");
+                string installPath = Path.Combine(ZipHelperTests.NewFolder(), "Demo");
                 InstallManager manager = NewManager(server.Url + "demo.xml", installPath);
                 List<string> events = Record(manager);
                 Assert.True(manager.Check());
@@ -76,7 +69,7 @@ namespace Cobweb.GeneralInstaller.Tests
         public void StepsThatFailRaiseErrorAndStop()
         {
             string unreachable = "http://127.0.0.1:" + TestServer.FreePort() + "/demo.xml";
-            InstallManager manager = NewManager(unreachable, NewFolder());
+            InstallManager manager = NewManager(unreachable, ZipHelperTests.NewFolder());
             List<string> events = Record(manager);
             Assert.False(manager.Check());
             Assert.Equal(new string[] { "BeginGetAppDefinition", "GetAppDefinitionResult False", "Error" }, events);
@@ -86,13 +79,13 @@ namespace Cobweb.GeneralInstaller.Tests
                 TestServer.Reply(context, 200, Encoding.UTF8.GetBytes("not a definition"));
             }))
             {
-                manager = NewManager(server.Url + "demo.xml", NewFolder());
+                manager = NewManager(server.Url + "demo.xml", ZipHelperTests.NewFolder());
                 events = Record(manager);
                 Assert.False(manager.Check());
                 Assert.Equal("Error", events[2]);
             }
 
-            string installPath = Path.Combine(NewFolder(), "Demo");
+            string installPath = Path.Combine(ZipHelperTests.NewFolder(), "Demo");
             manager = NewManager(unreachable, installPath);
             manager.AppDefinition = new AppDefinition();
             manager.AppDefinition.PackageDownloadUrl = unreachable;

@@ -7,7 +7,7 @@ namespace Cobweb.GeneralInstaller.Tests
 {
     public class ZipHelperTests
     {
-        private static string NewFolder()
+        internal static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
