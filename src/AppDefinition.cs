@@ -31,14 +31,15 @@ namespace Cobweb.GeneralInstaller
                 return 0;
             }
             string[] oldParts = oldVersion.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-            for (int i = 0; i < newParts.Length; i++)
+            // A part that one version lacks counts as 0, so 1.10 equals 1.10.0.
+            for (int i = 0; i < Math.Max(newParts.Length, oldParts.Length); i++)
             {
                 int newPart;
                 int oldPart;
                 try
                 {
-                    newPart = CommonMethod.SafeGetIntFromObj(newParts[i], 1);
-                    oldPart = CommonMethod.SafeGetIntFromObj(oldParts[i], 1);
+                    newPart = CommonMethod.SafeGetIntFromObj(i < newParts.Length ? newParts[i] : "0", 1);
+                    oldPart = CommonMethod.SafeGetIntFromObj(i < oldParts.Length ? oldParts[i] : "0", 1);
                 }
                 catch
                 {

@@ -50,7 +50,7 @@ namespace Cobweb.GeneralInstaller
                 GetAppDefinitionResult(AppDefinition != null, AppDefinition);
             if (AppDefinition == null)
             {
-                OnError("Can not read the application definition from " + url + ": " + xml);
+                OnError("Can not read the application definition from " + url);
                 return false;
             }
 

@@ -39,6 +39,7 @@ namespace Cobweb.GeneralInstaller.Tests
             Assert.Equal("v", RegistryHelper.ReadRegValue(ERegPath.CurrentUser, key));
             Assert.True(RegistryHelper.DeleteRegistValue(ERegPath.CurrentUser, key));
             Assert.Null(RegistryHelper.ReadRegValue(ERegPath.CurrentUser, key));
+            RegistryHelper.ClearRegKey(ERegPath.CurrentUser, key + @"\missing\");
         }
     }
 }

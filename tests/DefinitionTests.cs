@@ -39,7 +39,7 @@ namespace Cobweb.GeneralInstaller.Tests
             Assert.Equal(1, appDefinition.CompareVersion("1.9.5"));
             Assert.Equal(-1, appDefinition.CompareVersion("1.11"));
             Assert.Equal(0, appDefinition.CompareVersion("1.10.0"));
-            Assert.Equal(1, appDefinition.CompareVersion("1.10"));
+            Assert.Equal(0, appDefinition.CompareVersion("1.10"));
         }
     }
 }

@@ -29,8 +29,7 @@ namespace Cobweb.GeneralInstaller.Assistant
                 AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
                 // The first public constructor is used, so parameters must match its count and
-                // types. A mismatch throws in Invoke, the empty catch swallows it, and no window
-                // opens.
+                // types. A mismatch throws in Invoke, and the catch shows it in an error box.
                 ConstructorInfo constructorInfo = typeEntryForm.GetConstructors()[0];
                 if (constructorInfo != null)
                 {
@@ -39,8 +38,9 @@ namespace Cobweb.GeneralInstaller.Assistant
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                WinMessageBox.ShowErrorMessageBox((ex.InnerException ?? ex).Message);
             }
         }
         /// <summary>
@@ -80,9 +80,9 @@ namespace Cobweb.GeneralInstaller.Assistant
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                WinMessageBox.ShowErrorMessageBox((ex.InnerException ?? ex).Message);
             }
         }
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
@@ -104,10 +104,14 @@ namespace Cobweb.GeneralInstaller.Assistant
         [DllImport("User32.dll")]
         private static extern Boolean SetForegroundWindow(IntPtr hWnd);
 
+        [DllImport("User32.dll")]
+        private static extern Boolean ShowWindowAsync(IntPtr hWnd, int cmdShow);
+
         private static void HandleRunningInstance(Process instance)
         {
             // If the other process has no main window yet, MainWindowHandle is IntPtr.Zero and
-            // nothing is brought forward.
+            // nothing is brought forward. A minimized window is restored first.
+            ShowWindowAsync(instance.MainWindowHandle, SW_SHOWNORMAL);
             SetForegroundWindow(instance.MainWindowHandle);
         }
 

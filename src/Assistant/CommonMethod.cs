@@ -192,10 +192,12 @@ namespace Cobweb.GeneralInstaller.Assistant
                 }
                 // With append true, text is added at the end and the file is created if missing.
                 // With append false, the file is overwritten.
-                StreamWriter sw = new StreamWriter(filename, append, encoding);
-                sw.Write(content);
-                sw.Flush();
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(filename, append, encoding))
+                {
+                    sw.Write(content);
+                    sw.Flush();
+                    sw.Close();
+                }
                 return true;
             }
             catch (Exception)

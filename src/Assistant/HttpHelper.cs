@@ -63,9 +63,10 @@ namespace Cobweb.GeneralInstaller.Assistant
             wReq.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.2; Trident/4.0; GTB5; POTU(RR:28031409:0:5486101); Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1) ; .NET CLR 1.1.4322; .NET CLR 2.0.50727; .NET CLR 3.0.04506.648; .NET CLR 3.5.21022; .NET CLR 3.0.4506.2152; .NET CLR 3.5.30729; .NET CLR 4.0.20506; InfoPath.2)";
             wReq.Accept = "image/gif, image/jpeg, image/pjpeg, image/pjpeg, application/QVOD, application/x-shockwave-flash, application/x-ms-application, application/x-ms-xbap, application/vnd.ms-xpsdocument, application/xaml+xml, application/vnd.ms-excel, application/vnd.ms-powerpoint, application/msword, application/QVOD, */*";
             wReq.Headers.Add("Accept-Language", "zh-cn");
-            // Bodies are decompressed only when IsGzip is set. A gzip body with IsGzip false is
-            // read as raw bytes.
-            wReq.Headers.Add("Accept-Encoding", "gzip,deflate");
+            // Bodies are decompressed only when IsGzip is set, so a compressed body is asked for
+            // only then, and only gzip.
+            if (IsGzip)
+                wReq.Headers.Add("Accept-Encoding", "gzip");
             // This default Referer of the URL itself is replaced by every caller shown except
             // Upload.
             wReq.Referer = url;
@@ -130,6 +131,7 @@ namespace Cobweb.GeneralInstaller.Assistant
         public bool Download(string url, string postdata, string referer, string filename)
         {
             bool flag = false;
+            HttpWebResponse response = null;
             try
             {
 
@@ -147,7 +149,7 @@ namespace Cobweb.GeneralInstaller.Assistant
                 Stream stream = request.GetRequestStream();
                 stream.Write(postdatabytes, 0, postdatabytes.Length);
                 stream.Close();
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                response = (HttpWebResponse)request.GetResponse();
                 Stream s = response.GetResponseStream();
                 if (IsGzip)
                 {
@@ -157,10 +159,11 @@ namespace Cobweb.GeneralInstaller.Assistant
                 int totalSize = 0;
                 int readSize;
                 byte[] buffer = new byte[bufferSize];
+                // SaveToFile appends, so an existing file at this path is emptied first. The file
+                // is reopened for every 1024-byte chunk.
+                File.Create(filename).Close();
                 while ((readSize = s.Read(buffer, 0, bufferSize)) > 0)
                 {
-                    // SaveToFile appends, so an existing file at this path keeps its old bytes
-                    // ahead of the download. The file is reopened for every 1024-byte chunk.
                     this.SaveToFile(buffer, readSize, filename);
                     totalSize += readSize;
                 }
@@ -170,6 +173,11 @@ namespace Cobweb.GeneralInstaller.Assistant
             catch (Exception)
             {
                 flag = false;
+            }
+            finally
+            {
+                if (response != null)
+                    response.Close();
             }
             return flag;
 
@@ -251,9 +259,9 @@ namespace Cobweb.GeneralInstaller.Assistant
                     postStream.Write(bytes, 0, bytes.Length);
                     fileStream.Close();
                 }
-                // The leading CRLF ends the raw file bytes or the last field, and the trailing
-                // "--" marks the closing delimiter.
-                byte[] endBoundaryBytes = System.Text.Encoding.UTF8.GetBytes("\r\n" + boundary + "--");
+                // The leading CRLF ends the raw file bytes (a field item already ends with one), and
+                // the trailing "--" marks the closing delimiter.
+                byte[] endBoundaryBytes = System.Text.Encoding.UTF8.GetBytes((string.IsNullOrEmpty(filePath) ? "" : "\r\n") + boundary + "--");
                 postStream.Write(endBoundaryBytes, 0, endBoundaryBytes.Length);
 
                 //设置长度
@@ -294,7 +302,10 @@ namespace Cobweb.GeneralInstaller.Assistant
             // ResponseUri reflects the final address after any automatic redirects.
             responseUrl = webRespon.ResponseUri.OriginalString;
             StreamReader sr = new StreamReader(s, System.Text.Encoding.GetEncoding("utf-8"));
-            return sr.ReadToEnd();
+            string result = sr.ReadToEnd();
+            sr.Close();
+            webRespon.Close();
+            return result;
 
         }
         #endregion
@@ -342,7 +353,7 @@ namespace Cobweb.GeneralInstaller.Assistant
         public string Get(string url, string referer, out string responseUrl)
         {
             responseUrl = "";
-            string lastError = "";
+            HttpWebResponse response = null;
             for (int i = 0; i < _tryTimes; i++)
             try
             {
@@ -353,7 +364,7 @@ namespace Cobweb.GeneralInstaller.Assistant
                 request.Referer = referer;  //请求头的引用地址，也就是来源地址
                 //绑定证书
                 BindCertification(request);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                response = (HttpWebResponse)request.GetResponse();
                 if (response == null)
                     return "";
                 StreamReader sr;
@@ -369,14 +380,16 @@ namespace Cobweb.GeneralInstaller.Assistant
                 response.Close();
                 return stringResult;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                // When every try fails, the last exception message is returned in place of the
-                // body, so callers cannot tell it from page text by type.
-                lastError = e.Message;
-
+                // When every try fails, null is returned, so callers can tell it from page text.
             }
-            return lastError;
+            finally
+            {
+                if (response != null)
+                    response.Close();
+            }
+            return null;
         }
         /// <summary>
         /// 使用POST方式提交数据（自动设置来源页为访问过的前一个页面）
@@ -415,7 +428,7 @@ namespace Cobweb.GeneralInstaller.Assistant
         public string Post(string url, string content, string referer, out string resonseUrl)
         {
             resonseUrl = string.Empty;
-            string lastError = "";
+            HttpWebResponse response = null;
             for (int i = 0; i < _tryTimes; i++)
             try
             {
@@ -433,7 +446,7 @@ namespace Cobweb.GeneralInstaller.Assistant
                 Stream stream = request.GetRequestStream();
                 stream.Write(postdata, 0, postdata.Length);
                 stream.Close();
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                response = (HttpWebResponse)request.GetResponse();
                 if (response == null)
                     return "";
                 Stream s = response.GetResponseStream();
@@ -450,13 +463,16 @@ namespace Cobweb.GeneralInstaller.Assistant
                 response.Close();
                 return stringResult;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                // As in Get, when every try fails the last exception message is returned as the
-                // result instead of throwing.
-                lastError = e.Message;
+                // As in Get, when every try fails null is returned instead of throwing.
             }
-            return lastError;
+            finally
+            {
+                if (response != null)
+                    response.Close();
+            }
+            return null;
         }
 
         private void SaveToFile(byte[] buffer, int count, string fileName)

@@ -56,10 +56,11 @@ namespace Cobweb.GeneralInstaller.Assistant
         {
             string regValue = string.Empty;
             RegistryKey regPath = GetRegistry(_path);
+            RegistryKey rPath = null;
             try
             {
                 string sPath = key.Substring(0, key.LastIndexOf('\\'));
-                RegistryKey rPath = regPath.OpenSubKey(sPath);
+                rPath = regPath.OpenSubKey(sPath);
                 string sItemName = key.Substring(key.LastIndexOf('\\') + 1);
                 regValue = rPath.GetValue(sItemName).ToString();
 
@@ -71,6 +72,8 @@ namespace Cobweb.GeneralInstaller.Assistant
             }
             finally
             {
+                if (rPath != null)
+                    rPath.Close();
                 regPath.Close();
             }
             return regValue;
@@ -85,10 +88,11 @@ namespace Cobweb.GeneralInstaller.Assistant
         public static bool WriteRegKey(ERegPath _path, string key, string _value)
         {
             RegistryKey regPath = GetRegistry(_path);
+            RegistryKey rPath = null;
             try
             {
                 string sPath = key.Substring(0, key.LastIndexOf('\\'));
-                RegistryKey rPath = regPath.CreateSubKey(sPath);
+                rPath = regPath.CreateSubKey(sPath);
                 string sItemName = key.Substring(key.LastIndexOf('\\') + 1);
                 rPath.SetValue(sItemName, _value);
             }
@@ -99,6 +103,8 @@ namespace Cobweb.GeneralInstaller.Assistant
             }
             finally
             {
+                if (rPath != null)
+                    rPath.Close();
                 regPath.Close();
             }
             return true;
@@ -113,9 +119,10 @@ namespace Cobweb.GeneralInstaller.Assistant
         {
             RegistryKey regPath = GetRegistry(_path);
             string sPath = key.Substring(0, key.LastIndexOf('\\'));
+            RegistryKey rPath = null;
             try
             {
-                RegistryKey rPath = regPath.OpenSubKey(sPath, true);
+                rPath = regPath.OpenSubKey(sPath, true);
                 string sItemName = key.Substring(key.LastIndexOf('\\') + 1);
                 rPath.DeleteSubKey(sItemName);
             }
@@ -125,6 +132,8 @@ namespace Cobweb.GeneralInstaller.Assistant
             }
             finally
             {
+                if (rPath != null)
+                    rPath.Close();
                 regPath.Close();
             }
             return true;
@@ -139,9 +148,10 @@ namespace Cobweb.GeneralInstaller.Assistant
         {
             RegistryKey regPath = GetRegistry(_path);
             string sPath = key.Substring(0, key.LastIndexOf('\\'));
+            RegistryKey rPath = null;
             try
             {
-                RegistryKey rPath = regPath.OpenSubKey(sPath, true);
+                rPath = regPath.OpenSubKey(sPath, true);
                 string sItemName = key.Substring(key.LastIndexOf('\\') + 1);
 
                 rPath.DeleteValue(sItemName);
@@ -152,6 +162,8 @@ namespace Cobweb.GeneralInstaller.Assistant
             }
             finally
             {
+                if (rPath != null)
+                    rPath.Close();
                 regPath.Close();
             }
             return true;
@@ -167,6 +179,8 @@ namespace Cobweb.GeneralInstaller.Assistant
             RegistryKey regPath = GetRegistry(_path);
             string sPath = key.Substring(0, key.LastIndexOf('\\'));
             RegistryKey rPath = regPath.OpenSubKey(sPath, true);
+            if (rPath == null)
+                return;
 
             subKeys = rPath.GetSubKeyNames();
            
