@@ -54,7 +54,7 @@ namespace Cobweb.GeneralInstaller.Assistant
         public Dictionary<string, string> OtherRequestHeaders { get { return requestHeaders; } set { requestHeaders = value; } }
         #endregion
 
-        #region provate
+        #region private
 
 
         private HttpWebRequest CreateWebRequest(string url)
@@ -278,33 +278,33 @@ namespace Cobweb.GeneralInstaller.Assistant
             }
 
             //发出请求
-            WebResponse webRespon = null;
+            WebResponse webResponse = null;
             try
             {
-                webRespon = request.GetResponse();
+                webResponse = request.GetResponse();
             }
             catch (WebException exception)
             {
                 // Error statuses such as 404 or 500 still yield the server's response body. Only
                 // failures with no response, such as a timeout, return the empty string.
-                webRespon = exception.Response;
+                webResponse = exception.Response;
             }
 
-            if (webRespon == null)
+            if (webResponse == null)
                 return "";
 
 
-            Stream s = webRespon.GetResponseStream();
+            Stream s = webResponse.GetResponseStream();
             if (IsGzip)
             {
                 s = new GZipStream(s, CompressionMode.Decompress);
             }
             // ResponseUri reflects the final address after any automatic redirects.
-            responseUrl = webRespon.ResponseUri.OriginalString;
+            responseUrl = webResponse.ResponseUri.OriginalString;
             StreamReader sr = new StreamReader(s, System.Text.Encoding.GetEncoding("utf-8"));
             string result = sr.ReadToEnd();
             sr.Close();
-            webRespon.Close();
+            webResponse.Close();
             return result;
 
         }
@@ -409,11 +409,11 @@ namespace Cobweb.GeneralInstaller.Assistant
         /// </summary>
         /// <param name="url"></param>
         /// <param name="content">待POST的数据</param>
-        /// <param name="resonseUrl">输出返回Url</param>
+        /// <param name="responseUrl">输出返回Url</param>
         /// <returns></returns>
-        public string Post(string url, string content, out string resonseUrl)
+        public string Post(string url, string content, out string responseUrl)
         {
-            string result = Post(url, content, _lastUrl, out resonseUrl);
+            string result = Post(url, content, _lastUrl, out responseUrl);
             _lastUrl = url;
             return result;
         }
@@ -423,11 +423,11 @@ namespace Cobweb.GeneralInstaller.Assistant
         /// <param name="url"></param>
         /// <param name="content">待POST的数据</param>
         /// <param name="referer">自定义来源页</param>
-        /// <param name="resonseUrl">输出返回Url</param>
+        /// <param name="responseUrl">输出返回Url</param>
         /// <returns></returns>
-        public string Post(string url, string content, string referer, out string resonseUrl)
+        public string Post(string url, string content, string referer, out string responseUrl)
         {
-            resonseUrl = string.Empty;
+            responseUrl = string.Empty;
             HttpWebResponse response = null;
             for (int i = 0; i < _tryTimes; i++)
             try
@@ -456,7 +456,7 @@ namespace Cobweb.GeneralInstaller.Assistant
                     s = new GZipStream(s, CompressionMode.Decompress);
                 }
 
-                resonseUrl = response.ResponseUri.OriginalString;
+                responseUrl = response.ResponseUri.OriginalString;
                 StreamReader sr = new StreamReader(s, Encoding.GetEncoding("utf-8"));
                 string stringResult = sr.ReadToEnd();
                 sr.Close();
@@ -554,24 +554,22 @@ namespace Cobweb.GeneralInstaller.Assistant
 
             int startIndex = strResponse.IndexOf(viewstaterule);
             int endIndex = strResponse.IndexOf("\" />", startIndex);
-            // The offset 64 is the length of viewstaterule, so the substring starts right after
-            // value=" and runs up to the next "\" />". The page must contain this exact prefix,
-            // attributes in this order, or IndexOf returns -1 and the next IndexOf throws.
-            return strResponse.Substring(startIndex + 64, endIndex - startIndex - 64);
+            // The substring starts right after value=" and runs up to the next "\" />". The page
+            // must contain this exact prefix, attributes in this order, or IndexOf returns -1 and
+            // the next IndexOf throws.
+            return strResponse.Substring(startIndex + viewstaterule.Length, endIndex - startIndex - viewstaterule.Length);
 
 
         }
 
         public string GetEventValidation(string strResponse)
         {
-            string viewstaterule = "<input type=\"hidden\" name=\"__EVENTVALIDATION\" id=\"__EVENTVALIDATION\" value=\"";
+            string eventvalidationrule = "<input type=\"hidden\" name=\"__EVENTVALIDATION\" id=\"__EVENTVALIDATION\" value=\"";
 
-            int startIndex = strResponse.IndexOf(viewstaterule);
+            int startIndex = strResponse.IndexOf(eventvalidationrule);
             int endIndex = strResponse.IndexOf("\" />", startIndex);
-            // The offset 76 is the length of the prefix above, counting 17 characters for
-            // __EVENTVALIDATION in both name and id. The same exact-markup rule as GetViewState
-            // applies.
-            return strResponse.Substring(startIndex + 76, endIndex - startIndex - 76);
+            // The same exact-markup rule as GetViewState applies.
+            return strResponse.Substring(startIndex + eventvalidationrule.Length, endIndex - startIndex - eventvalidationrule.Length);
         }
 
 
