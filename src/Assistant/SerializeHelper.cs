@@ -129,9 +129,9 @@ namespace Cobweb.GeneralInstaller.Assistant
                 XmlSerializer xs = new XmlSerializer(typeof(T));
                 StringBuilder sb = new StringBuilder();
                 //这里使用的是字符串流而不是文件
-                StringWriter set = new StringWriter(sb);
-                xs.Serialize(set, obj);
-                set.Close();
+                StringWriter writer = new StringWriter(sb);
+                xs.Serialize(writer, obj);
+                writer.Close();
                 str = sb.ToString();
             }
             catch
@@ -161,8 +161,7 @@ namespace Cobweb.GeneralInstaller.Assistant
             {
                 stream = new FileStream(filename, FileMode.Open, FileAccess.Read,
                     FileShare.None);
-                T obj = (T)serializer.Deserialize(stream);
-                return (T)obj;
+                return (T)serializer.Deserialize(stream);
             }
             catch
             {
@@ -189,8 +188,7 @@ namespace Cobweb.GeneralInstaller.Assistant
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(T));
                 stream = new StreamReader(filename);
-                T obj = (T)serializer.Deserialize(stream);
-                return (T)obj;
+                return (T)serializer.Deserialize(stream);
             }
             catch
             {
@@ -211,9 +209,8 @@ namespace Cobweb.GeneralInstaller.Assistant
             try
             {
                 XmlSerializer xs = new XmlSerializer(typeof(T));
-                StringReader ssR = new StringReader(strXml);
-                T obj = (T)xs.Deserialize(ssR);
-                return (T)obj;
+                StringReader reader = new StringReader(strXml);
+                return (T)xs.Deserialize(reader);
             }
             catch
             {
