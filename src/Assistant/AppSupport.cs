@@ -98,8 +98,8 @@ namespace Cobweb.GeneralInstaller.Assistant
 
         // Win32 constants
         private const int SW_SHOWNORMAL = 1;
-        private const int SW_SHOWMINMIZED = 2;
-        private const int SW_SHOWMAXMIZED = 3;
+        private const int SW_SHOWMINIMIZED = 2;
+        private const int SW_SHOWMAXIMIZED = 3;
 
         [DllImport("User32.dll")]
         private static extern Boolean SetForegroundWindow(IntPtr hWnd);
